@@ -13,10 +13,10 @@ public record Level(Type creature, Constants.Colors start, Constants.Colors end)
 
 public class Host
 {
-    public const float FRAME_TIME = 0.1f;
-    public const int FRAMES_PER_COMMAND = 3;
-    public const float STIR_CLIP_LENGTH = 0.5f;
-    public const float COLOR_TIMER = 30f;
+    private const float FRAME_TIME = 0.1f;
+    private const int FRAMES_PER_COMMAND = 3;
+    private const float STIR_CLIP_LENGTH = 0.5f;
+    private const float COLOR_TIMER = 30f;
     private const float POT_HALF_SIZE = 1f;
     private static readonly Vector3 AWAY_FROM_POT = new Vector3(0, -3, 0);
 
@@ -32,7 +32,7 @@ public class Host
     private string notice;
     public Controller controller;
     public GameObject pot;
-    public GameObject canvas;
+    private GameObject canvas;
 
     public Host(Level[] levels)
     {
@@ -121,7 +121,7 @@ public class Host
         }
     }
 
-    public void RunFrames(int count)
+    private void RunFrames(int count)
     {
         for (int i = 0; i < count; i++)
         {
@@ -220,15 +220,21 @@ public class Host
         return notice == null ? Status() : notice + Environment.NewLine + Status();
     }
 
+    /// <summary>The end canvas's title and button label while it is shown, else null.</summary>
+    public string EndCanvas()
+    {
+        return canvas.GetComponent<Canvas>().enabled
+            ? string.Join(" / ", canvas.GetComponentsInChildren<Text>().Select(text => text.text))
+            : null;
+    }
+
     public string Status()
     {
         var creature = controller.stir.stateMachine;
         var tint = pot.GetComponent<SpriteRenderer>().color;
-        var endCanvas = canvas.GetComponent<Canvas>().enabled
-            ? " | " + string.Join(" / ", canvas.GetComponentsInChildren<Text>().Select(text => text.text))
-            : "";
+        var endCanvas = EndCanvas();
         return FormattableString.Invariant(
-            $"level {Application.loadedLevel} | {creature.GetType().Name} {creature.GetCurrentState()} | pot ({tint.r:0.##}, {tint.g:0.##}, {tint.b:0.##}) | {(controller.stir.IsIdle() ? "idle" : "stirring")} | {pot.GetComponent<Timer>().timerText.text} | [{string.Join(", ", controller.ings)}] | tray {controller.items.childCount}{endCanvas}");
+            $"level {Application.loadedLevel} | {creature.GetType().Name} {creature.GetCurrentState()} | pot ({tint.r:0.##}, {tint.g:0.##}, {tint.b:0.##}) | {(controller.stir.IsIdle() ? "idle" : "stirring")} | {pot.GetComponent<Timer>().timerText.text} | [{string.Join(", ", controller.ings)}] | tray {controller.items.childCount}{(endCanvas == null ? "" : " | " + endCanvas)}");
     }
 
     public static int Main(string[] args)

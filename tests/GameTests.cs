@@ -22,11 +22,6 @@ public class GameTests
 
     private static Constants.Colors Colour(Host host) => host.controller.stir.stateMachine.GetCurrentState();
 
-    private static string EndCanvas(Host host) =>
-        host.canvas.GetComponent<Canvas>().enabled
-            ? string.Join(" / ", host.canvas.GetComponentsInChildren<UnityEngine.UI.Text>().Select(text => text.text))
-            : null;
-
     [Fact]
     public void DropRecordsTheItemAndAMissPutsItBack()
     {
@@ -109,29 +104,29 @@ public class GameTests
     public void TheTimerRunningOutEndsTheGameAndRestartReloadsTheLevel()
     {
         var host = Play("Witch:YELLOW:GREEN", "drop Grave Dirt", "wait 29");
-        Assert.Null(EndCanvas(host));
+        Assert.Null(host.EndCanvas());
 
         host.Command("wait 2");
-        Assert.Equal("Game Over / Restart", EndCanvas(host));
+        Assert.Equal("Game Over / Restart", host.EndCanvas());
 
         host.Command("click");
         Assert.Equal(0, Application.loadedLevel);
         Assert.Equal(Constants.Colors.YELLOW, Colour(host));
         Assert.Equal(42, host.controller.items.childCount);
-        Assert.Null(EndCanvas(host));
+        Assert.Null(host.EndCanvas());
     }
 
     [Fact]
     public void ReachingTheEndColourWinsAndNextLevelLoadsTheNextOne()
     {
         var host = Play(new[] { "Witch:YELLOW:ORANGE", "Devil:CYAN:GREEN" }, "drop Grave Dirt");
-        Assert.Equal("Win / Next level", EndCanvas(host));
+        Assert.Equal("Win / Next level", host.EndCanvas());
 
         host.Command("click");
         Assert.Equal(1, Application.loadedLevel);
         Assert.IsType<Devil>(host.controller.stir.stateMachine);
         Assert.Equal(Constants.Colors.CYAN, Colour(host));
-        Assert.Null(EndCanvas(host));
+        Assert.Null(host.EndCanvas());
 
         host.Command("drop Dragon's Blood");
         Assert.StartsWith("There is no level 2.", host.Command("click"));
@@ -144,11 +139,11 @@ public class GameTests
         var host = Play("Taurus:BLUE:NONE");
         foreach (var name in Host.INGREDIENTS.SelectMany(name => Enumerable.Repeat(name, 3)))
         {
-            Assert.Null(EndCanvas(host));
+            Assert.Null(host.EndCanvas());
             host.Command("drop " + name);
         }
         Assert.Equal(0, host.controller.items.childCount);
-        Assert.Equal("Game Over / Restart", EndCanvas(host));
+        Assert.Equal("Game Over / Restart", host.EndCanvas());
         Assert.StartsWith("There is no Lava in the tray.", host.Command("drop Lava"));
     }
 
