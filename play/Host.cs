@@ -138,15 +138,13 @@ public class Host
     private void PlayPotAnimator()
     {
         var animator = pot.GetComponent<Animator>();
-        bool stirring = animator.parameters.ContainsValue(true);
-        stirClipTime = stirring ? stirClipTime + Time.deltaTime : 0;
+        stirClipTime = animator.parameters.ContainsValue(true) ? stirClipTime + Time.deltaTime : 0;
         if (stirClipTime >= STIR_CLIP_LENGTH)
         {
             controller.stir.ResetStir();
-            stirring = false;
             stirClipTime = 0;
         }
-        animator.state = stirring ? "Stir" : "IdlePot";
+        animator.state = animator.parameters.ContainsValue(true) ? "Stir" : "IdlePot";
     }
 
     /// <summary>
