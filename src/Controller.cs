@@ -63,7 +63,8 @@ public class Controller : MonoBehaviour
         // Cancels at most one pair per frame; if removing a pair leaves two opposites on top, they
         // drop on the next frame.
         CheckForOpposites ();
-        // Runs every frame, so once the tray is empty it overwrites any other state with GAMEOVER.
+        // Runs every frame, so once the tray is empty it overwrites any other state with GAMEOVER,
+        // unless the creature has reached its end colour: a last item that wins still wins.
         CheckForNoIngredients ();
         if (gameState == GameState.GAMEOVER) {
             gameoverCanvas.GetComponent<Canvas> ().enabled = true;
@@ -116,7 +117,7 @@ public class Controller : MonoBehaviour
     private void CheckForNoIngredients () {
         // Destroy takes effect at the end of the frame, so the count reaches zero on the frame
         // after the last drop.
-        if (items.childCount == 0) {
+        if (items.childCount == 0 && stir.stateMachine.currentState != stir.stateMachine.endState) {
             gameState = GameState.GAMEOVER;
         }
     }

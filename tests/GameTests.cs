@@ -145,6 +145,13 @@ public class GameTests
         Assert.Equal(0, host.controller.items.childCount);
         Assert.Equal("Game Over / Restart", host.EndCanvas());
         Assert.StartsWith("There is no Lava in the tray.", host.Command("drop Lava"));
+
+        // Neighbours in INGREDIENTS are opposites and cancel, so the last four items alone make the
+        // Devil's recipe to its end colour: the last item in the tray wins.
+        host = Play("Devil:MOUSTARD:ORANGE", Host.INGREDIENTS.Concat(Host.INGREDIENTS).Concat(Host.INGREDIENTS.Take(10))
+            .Concat(new[] { "Eye of The Tiger", "Flies", "Dragon's Claw", "Wings of a Bat" }).Select(name => "drop " + name).ToArray());
+        Assert.Equal(0, host.controller.items.childCount);
+        Assert.Equal("Win / Next level", host.EndCanvas());
     }
 
     [Theory]
