@@ -84,8 +84,7 @@ public class Controller : MonoBehaviour
     public void GameButtonClicked() {
         // The label written in Update picks the action, so it must read exactly "Restart" for the
         // reload path.
-        string t = gameoverCanvas.GetComponentsInChildren<Text> () [1].text;
-        if (t.Equals ("Restart")) {
+        if (gameoverCanvas.GetComponentsInChildren<Text> () [1].text.Equals ("Restart")) {
             Application.LoadLevel (Application.loadedLevel);
         } else {
             // Any other label loads the scene with the next build index.
