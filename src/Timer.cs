@@ -38,15 +38,15 @@ public class Timer : MonoBehaviour
 
     }
 
-    public void SetTimer(float t, Constants.Colors s)
+    public void SetTimer(float seconds, Constants.Colors colorState)
     {
         // A restart happens only on a colour change; calling again with the same colour leaves the
         // countdown running.
-        if (s != state)
+        if (colorState != state)
         {   
-            timer = t;
+            timer = seconds;
             start = true;
-            state = s;
+            state = colorState;
         }
 
     }
