@@ -60,7 +60,7 @@ public class Witch : Graph
     void ControlYellow()
     {
         // Each recipe must match the whole queue exactly, count and order, with index 0 being the
-        // first item added; one extra or misplaced item means no match.
+        // last item added; one extra or misplaced item means no match.
         if (controller.ings.Count == 4
                 && controller.ings[3] == "SR"
                 && controller.ings[2] == "Troll Snot"
